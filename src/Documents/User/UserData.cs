@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using LegendaryLibrary.Models.General;
 using LegendaryLibrary.Models.Documents.Guild;
+using MapData = LegendaryLibrary.Models.General.MapData;
 
 namespace LegendaryLibrary.Models.Documents.User
 {

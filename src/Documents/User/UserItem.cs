@@ -1,5 +1,3 @@
-using LegendaryLibrary.Models.Documents.Item;
-
 namespace LegendaryLibrary.Models.Documents.User
 {
     /// <summary>

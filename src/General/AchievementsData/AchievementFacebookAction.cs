@@ -1,5 +1,5 @@
 using LegendaryLibrary.Models.General.CharacterData;
-using LegendaryLibrary.Models.General.CharacterData.Enemy;
+using static LegendaryLibrary.Models.General.CharacterData.Enemy;
 
 namespace LegendaryLibrary.Models.General.AchievementsData
 {

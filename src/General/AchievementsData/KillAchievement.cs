@@ -1,4 +1,4 @@
-using LegendaryLibrary.Models.General.CharacterData.Enemy;
+using static LegendaryLibrary.Models.General.CharacterData.Enemy;
 
 namespace LegendaryLibrary.Models.General.AchievementsData
 {

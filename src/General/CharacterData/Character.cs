@@ -1,4 +1,3 @@
-using LegendaryLibrary.InstrumentationInfrastructure;
 using LegendaryLibrary.Models.Documents.User;
 using LegendaryLibrary.Models.General.ItemData;
 using LegendaryLibrary.Models.General.SkillData;

@@ -1,4 +1,3 @@
-using LegendaryLibrary.InstrumentationInfrastructure;
 using LegendaryLibrary.Models.General.SkillData;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using LegendaryLibrary.InstrumentationInfrastructure;
 using System;
 using System.Linq;
 using System.Text;

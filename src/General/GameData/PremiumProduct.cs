@@ -1,4 +1,3 @@
-using LegendaryLibrary.InstrumentationInfrastructure;
 using LegendaryLibrary.Models.General.SocialData;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 using LegendaryLibrary.Models.General.CharacterData;
-using LegendaryLibrary.Models.General.CharacterData.Enemy;
+using static LegendaryLibrary.Models.General.CharacterData.Enemy;
 using System;
 using System.Collections.Generic;
 using System.Linq;
