@@ -162,18 +162,14 @@ namespace LegendaryLibrary
 
     public void AddByte(byte value)
     {
-      if (1 + _length > _bufferSize)
-        throw new Exception("NetworkMessage buffer is full.");
-
       AddBytes(new byte[] { value });
     }
 
     public void AddBytes(byte[] value)
     {
-      // Grows by doubling once per call, so a value larger than the doubled size still overruns.
-      // From the default 8192 the doublings run 16384, 32768, 65536, 131072; the next one passes
-      // MaximumAllowedBufferSize and throws.
-      if (value.Length + _length > _bufferSize)
+      // Grows by doubling until the value fits. From the default 8192 the doublings run 16384,
+      // 32768, 65536, 131072; the next one passes MaximumAllowedBufferSize and throws.
+      while (value.Length + _length > _bufferSize)
       {
         _bufferSize = 2 * _bufferSize;
         if (_bufferSize > ByteStream.MaximumAllowedBufferSize)
