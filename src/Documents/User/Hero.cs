@@ -22,8 +22,7 @@ namespace LegendaryLibrary.Models.Documents.User
     public Hero(Character character, string name)
     {
       this.CharacterId = character.CharacterId;
-      // The hero's name comes from the character and the name argument is not used.
-      this.CustomName = character.Name;
+      this.CustomName = name;
       this.Level = 1;
       this.Experience = 0;
       this.IsOnParty = false;
