@@ -92,8 +92,7 @@ namespace LegendaryLibrary.Models.General {
     }
 
     /// <summary>
-    /// Reads must mirror Serialize exactly. Unlike the other models, nothing here is wrapped in a
-    /// catch, so a short stream throws out of the constructor.
+    /// Reads must mirror Serialize exactly. A short stream throws out of the constructor.
     /// </summary>
     public void Deserialize (ByteStream bs) {
       // Ad sales

@@ -31,13 +31,11 @@ namespace LegendaryLibrary.Models.General {
     }
 
     /// <summary>
-    /// A short stream leaves the unread amounts at 0, which reads as not purchasable.
+    /// A short stream throws to the caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
-      try {
-        Gold = bs.GetInt32();
-        Credit = bs.GetInt32();
-      } catch { }
+      Gold = bs.GetInt32();
+      Credit = bs.GetInt32();
     }
   }
 }

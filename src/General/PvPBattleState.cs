@@ -40,17 +40,12 @@ namespace LegendaryLibrary.Models.General
 
         public void Deserialize(ByteStream bs)
         {
-            // A read failure is swallowed and leaves only the teams read so far. A duplicate key
-            // also ends the read here.
-            try
+            // A read failure or a duplicate key throws to the caller.
+            int StateCount = bs.GetInt32();
+            for (int StateIndex = 0; StateIndex < StateCount; StateIndex++)
             {
-                int StateCount = bs.GetInt32();
-                for (int StateIndex = 0; StateIndex < StateCount; StateIndex++)
-                {
-                    PvpTeamStates.Add(bs.GetString(), new PvPTeamState(bs));
-                }
+                PvpTeamStates.Add(bs.GetString(), new PvPTeamState(bs));
             }
-            catch { }
         }
     }
 
@@ -121,8 +116,7 @@ namespace LegendaryLibrary.Models.General
         }
 
         /// <summary>
-        /// This method has no try block, so any failure here propagates up to PvPBattleState's
-        /// catch.
+        /// This method has no try block, so any failure here propagates up through PvPBattleState.
         /// </summary>
         public void Deserialize(ByteStream bs)
         {

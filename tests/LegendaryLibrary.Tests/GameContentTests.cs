@@ -160,6 +160,9 @@ namespace LegendaryLibrary.Tests
             Assert.Equal("Veteran", gladiator.Upgrades[2].Name);
             Assert.Equal(502, gladiator.Upgrades[2].Gear[ItemTypes.Chest].ItemId);
             Assert.Equal(50, gladiator.Upgrades[2].Price.Credit);
+            // Cut inside the base stats of the character, and after the name of the upgrade.
+            Assert.Throws<IndexOutOfRangeException>(() => new Character(new ByteStream(gladiator.Serialize().Take(4 + 2 + 9 + 1 + 4).ToArray())));
+            Assert.Throws<IndexOutOfRangeException>(() => new CharacterUpgrade(new ByteStream(gladiator.Upgrades[2].Serialize().Take(4 + 2 + 7 + 2).ToArray())));
 
             Enemy yeti = settings.Enemies[50];
             Assert.Equal(Enemy.AIRaces.Yeti, yeti.Race);
@@ -222,6 +225,7 @@ namespace LegendaryLibrary.Tests
             Assert.Equal(13f, sword.ItemStats.RangedResist);
             Assert.Equal(ItemClasses.PvP, sword.ItemClass);
             Assert.Equal(w.ToArray().Skip(8), sword.Serialize());
+            Assert.Throws<IndexOutOfRangeException>(() => new Item(Wire.AllButLast(sword.Serialize())));
         }
 
         [Fact]
@@ -275,6 +279,8 @@ namespace LegendaryLibrary.Tests
             Assert.Equal(90, stage.EstimatedStageDuration[MapModes.Normal]);
             Assert.Equal(1.25f, stage.EnemyHardnessFactor[MapModes.Heroic]);
             Assert.Equal(w.ToArray().Skip(8), stage.Serialize());
+            Assert.Throws<IndexOutOfRangeException>(() => new Stage(Wire.AllButLast(stage.Serialize())));
+            Assert.Throws<IndexOutOfRangeException>(() => new Wave().Deserialize(Wire.AllButLast(wave.Serialize())));
         }
 
         [Fact]

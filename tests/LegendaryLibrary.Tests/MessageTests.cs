@@ -154,6 +154,9 @@ namespace LegendaryLibrary.Tests
             Assert.Equal("item-501", mail.Attachments[1].Content.ContentObjectID);
             Assert.Equal(Sent.AddDays(1), mail.Attachments[1].ClaimedAt);
             Assert.Equal(w.ToArray(), mail.Serialize());
+            // Cut inside the body, then inside the last attachment.
+            Assert.Throws<IndexOutOfRangeException>(() => new Mail(new ByteStream(w.ToArray().Take(20).ToArray())));
+            Assert.Throws<IndexOutOfRangeException>(() => new Mail(Wire.AllButLast(w.ToArray())));
 
             byte[] summaryBytes = MailSummaryBytes();
             var summary = new MailSummary(new ByteStream(summaryBytes));
@@ -162,6 +165,7 @@ namespace LegendaryLibrary.Tests
             Assert.Equal("Support", summary.Sender.ProfileSummary.UserName);
             Assert.Equal(new[] { MailAttachmentType.Gold, MailAttachmentType.Item }, summary.BoundAttachmentTypes);
             Assert.Equal(summaryBytes, summary.Serialize());
+            Assert.Throws<IndexOutOfRangeException>(() => new MailSummary(Wire.AllButLast(summaryBytes)));
 
             var content = new UserMailContent { Subject = "Hi", Body = "Join us", RecipientID = "user-2", RecipientName = "Bran" };
             var backContent = new UserMailContent();
@@ -214,6 +218,18 @@ namespace LegendaryLibrary.Tests
             Assert.Equal(14, Assert.IsType<UserRewardContent>(rewards[4].Content).Amount);
             Assert.Equal("reward-PrivateGift", rewards[5].RewardID);
             Assert.Null(rewards[5].Content);
+
+            // Gifts are written without content, whether or not it is set.
+            var written = new ByteStream();
+            written.AddInt32(3);
+            written.AddBytes(new Reward { RewardID = "public", ReceiverServerID = "s", ReceiverID = "u", SourceType = RewardSourceType.PublicGift, Content = guildGift }.Serialize());
+            written.AddBytes(new Reward { RewardID = "private", ReceiverServerID = "s", ReceiverID = "u", SourceType = RewardSourceType.PrivateGift }.Serialize());
+            written.AddBytes(new Reward { RewardID = "guild", ReceiverServerID = "s", ReceiverID = "u", SourceType = RewardSourceType.GuildSupportGift, Content = guildGift }.Serialize());
+            r = Wire.ReaderOf(written);
+            rewards = Reward.DeserializeList(r);
+            Wire.AssertAllRead(r);
+            Assert.Equal(new[] { "public", "private", "guild" }, rewards.Select(reward => reward.RewardID));
+            Assert.Equal("Bran", Assert.IsType<UserRewardContent>(rewards[2].Content).SenderSummary.UserName);
 
             var autoclaimed = new AutoclaimedReward(new ByteStream(AutoclaimedRewardBytes()));
             Assert.Equal(45, autoclaimed.UserEnergy);

@@ -69,6 +69,7 @@ namespace LegendaryLibrary.Tests
             Assert.Equal(ItemUpgradeTypes.Blessed, back.ItemUpgradeSlot.ItemUpgradeType);
             Assert.Equal(5, back.UpgradeGemSlot.UpgradeGemInventory[UpgradeGemTypes.Tier3]);
             Assert.Equal(bytes, back.Serialize());
+            Assert.Throws<IndexOutOfRangeException>(() => new UserData(Wire.AllButLast(bytes)));
 
             // The options part, on its own, is the same bytes as inside the document.
             byte[] tail = UserData.SerializeUserOptions(user.GameOptions)
@@ -134,15 +135,12 @@ namespace LegendaryLibrary.Tests
         }
 
         [Fact]
-        public void TruncatedStreamIsSwallowedByHeroButThrownByServerConstants()
+        public void TruncatedStreamThrowsFromHeroAndServerConstants()
         {
             var hero = new Hero(Priest(), "Sir Bob");
             byte[] bytes = hero.Serialize();
             // Cut inside the stats, after the id, name, level, experience, party flag and gear count.
-            var partial = new Hero(new ByteStream(bytes.Take(4 + 2 + 7 + 4 + 4 + 1 + 4 + 6).ToArray()));
-            Assert.Equal("Sir Bob", partial.CustomName);
-            Assert.Equal(1, partial.Level);
-            Assert.Empty(partial.SpentSkillPoints);
+            Assert.Throws<IndexOutOfRangeException>(() => new Hero(new ByteStream(bytes.Take(4 + 2 + 7 + 4 + 4 + 1 + 4 + 6).ToArray())));
 
             var constants = new GameServerConstants(new ByteStream(new byte[512]));
             byte[] constantBytes = constants.Serialize();

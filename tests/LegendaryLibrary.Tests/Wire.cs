@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Xunit;
 
 namespace LegendaryLibrary.Tests
@@ -20,6 +21,14 @@ namespace LegendaryLibrary.Tests
         {
             for (int i = 0; i < 13; i++)
                 w.AddFloat(first + i);
+        }
+
+        /// <summary>
+        /// A reader of the bytes with the last one cut off.
+        /// </summary>
+        public static ByteStream AllButLast(byte[] bytes)
+        {
+            return new ByteStream(bytes.Take(bytes.Length - 1).ToArray());
         }
 
         /// <summary>

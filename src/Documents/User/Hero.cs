@@ -106,41 +106,36 @@ namespace LegendaryLibrary.Models.Documents.User
 
     public void Deserialize(ByteStream bs)
     {
-      // Any read failure is swallowed, leaving the hero partly filled and the cursor mid-record,
-      // so the caller is not told.
-      try
-      {
-        Gear = new Dictionary<ItemTypes, UserItem>();
-        SpentSkillPoints = new Dictionary<int, int>();
-        Inventory = new Dictionary<int, UserItem>();
+      // Any read failure throws to the caller.
+      Gear = new Dictionary<ItemTypes, UserItem>();
+      SpentSkillPoints = new Dictionary<int, int>();
+      Inventory = new Dictionary<int, UserItem>();
 
-        CharacterId = bs.GetInt32();
-        CustomName = bs.GetString();
-        Level = bs.GetInt32();
-        Experience = bs.GetInt32();
-        IsOnParty = bs.GetBoolean();
-        int GearCount = bs.GetInt32();
-        for (int i = 0; i < GearCount; i++)
-        {
-          Gear.Add((ItemTypes)bs.GetByte(), new UserItem(bs));
-        }
-        CharacterStats = new Stat(bs);
-        int SkillPointsCount = bs.GetInt32();
-        for (int i = 0; i < SkillPointsCount; i++)
-        {
-          // Key and value are read in argument order, key first, matching the write order.
-          SpentSkillPoints.Add(bs.GetInt32(), bs.GetInt32());
-        }
-        UnspentSkillPoints = bs.GetInt32();
-        int InventoryCount = bs.GetInt32();
-        for (int i = 0; i < InventoryCount; i++)
-        {
-          // Duplicate keys throw from Add, and the surrounding catch swallows that as well.
-          Inventory.Add(bs.GetInt32(), new UserItem(bs));
-        }
-        SkillResetCount = bs.GetInt32();
+      CharacterId = bs.GetInt32();
+      CustomName = bs.GetString();
+      Level = bs.GetInt32();
+      Experience = bs.GetInt32();
+      IsOnParty = bs.GetBoolean();
+      int GearCount = bs.GetInt32();
+      for (int i = 0; i < GearCount; i++)
+      {
+        Gear.Add((ItemTypes)bs.GetByte(), new UserItem(bs));
       }
-      catch { }
+      CharacterStats = new Stat(bs);
+      int SkillPointsCount = bs.GetInt32();
+      for (int i = 0; i < SkillPointsCount; i++)
+      {
+        // Key and value are read in argument order, key first, matching the write order.
+        SpentSkillPoints.Add(bs.GetInt32(), bs.GetInt32());
+      }
+      UnspentSkillPoints = bs.GetInt32();
+      int InventoryCount = bs.GetInt32();
+      for (int i = 0; i < InventoryCount; i++)
+      {
+        // Duplicate keys throw from Add.
+        Inventory.Add(bs.GetInt32(), new UserItem(bs));
+      }
+      SkillResetCount = bs.GetInt32();
     }
 
     /// <summary>

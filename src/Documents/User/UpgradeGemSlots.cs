@@ -67,8 +67,7 @@ namespace LegendaryLibrary.Models.Documents.User
       int invCount = bs.GetInt32();
       for (int i = 0; i < invCount; i++)
       {
-        // A repeated gem type in the data throws from Add, unlike with the Hero reader, which
-        // swallows its failures.
+        // A repeated gem type in the data throws from Add.
         UpgradeGemInventory.Add((UpgradeGemTypes)bs.GetByte(), bs.GetInt32());
       }
       this.UpgradeGemType = (UpgradeGemTypes)bs.GetByte();

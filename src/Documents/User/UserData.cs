@@ -243,8 +243,8 @@ namespace LegendaryLibrary.Models.Documents.User
         }
 
         /// <summary>
-        /// Collections are recreated first so that a stream that ends early still leaves them empty
-        /// rather than null.
+        /// Collections are recreated first, so an empty stream gives a blank profile with empty
+        /// collections. Any other read failure throws to the caller.
         /// </summary>
         public void Deserialize(ByteStream bs)
         {
@@ -287,8 +287,7 @@ namespace LegendaryLibrary.Models.Documents.User
                 for (var i = 0; i < stageScoreCount; i++)
                 {
                     var stageId = bs.GetInt32();
-                    // Add throws on a repeated stage id; the exception is swallowed below and
-                    // every field after this point keeps its default.
+                    // Add throws on a repeated stage id.
                     StageScores.Add(stageId, new Dictionary<MapData.MapModes, int>());
 
                     var stageMapModeScoreCount = bs.GetInt32();
@@ -379,9 +378,9 @@ namespace LegendaryLibrary.Models.Documents.User
 				this.ItemUpgradeSlot = new ItemUpgradeSlot(bs);
                 UpgradeGemSlot = new UpgradeGemSlots(bs);
             }
-            catch
+            catch (IndexOutOfRangeException) when (bs.Length == 0)
             {
-                //just surpress deserialize error
+                // An empty stream is how a blank profile is made.
             }
         }
 

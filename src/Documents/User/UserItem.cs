@@ -22,15 +22,8 @@ namespace LegendaryLibrary.Models.Documents.User
         }
         public void Deserialize(ByteStream bs)
         {
-            try
-            {
-                ItemId = bs.GetInt32();
-                Level = bs.GetInt32();
-            }
-            catch
-            {
-                //just surpress deserialize error
-            }
+            ItemId = bs.GetInt32();
+            Level = bs.GetInt32();
         }
     }
 }

@@ -47,23 +47,16 @@ namespace LegendaryLibrary.Models.Documents.User
         }
         public void Deserialize(ByteStream bs)
         {
-            try
-            {
-                League = (Leagues)bs.GetByte();
-                Rank = bs.GetByte();
-                LongestWinStreak = bs.GetInt32();
-                ConsecutiveWinCount = bs.GetInt32();
-                ConsecutiveLossCount = bs.GetInt32();
-                WinCount = bs.GetInt32();
-                LossCount = bs.GetInt32();
-                MaxAchievedLeague = (Leagues)bs.GetByte();
-                MaxAchievedRank = bs.GetByte();
-                LastPvpDate = bs.GetDateTime();
-            }
-            catch
-            {
-                //just surpress deserialize error
-            }
+            League = (Leagues)bs.GetByte();
+            Rank = bs.GetByte();
+            LongestWinStreak = bs.GetInt32();
+            ConsecutiveWinCount = bs.GetInt32();
+            ConsecutiveLossCount = bs.GetInt32();
+            WinCount = bs.GetInt32();
+            LossCount = bs.GetInt32();
+            MaxAchievedLeague = (Leagues)bs.GetByte();
+            MaxAchievedRank = bs.GetByte();
+            LastPvpDate = bs.GetDateTime();
         }
 
         /// <summary>

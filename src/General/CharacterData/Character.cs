@@ -3,7 +3,6 @@ using LegendaryLibrary.Models.General.ItemData;
 using LegendaryLibrary.Models.General.SkillData;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Text;
 
@@ -82,48 +81,38 @@ namespace LegendaryLibrary.Models.General.CharacterData
         }
 
         /// <summary>
-        /// Any exception is printed and swallowed, so a truncated stream can leave a half-filled
-        /// character. The stream position is then not reliable for the records that follow.
+        /// Any read failure, such as a truncated stream, throws to the caller.
         /// </summary>
         public void Deserialize(ByteStream bs)
         {
-            try
+            // The collections are created before reading.
+            this.BaseGear = new Dictionary<ItemTypes, UserItem>();
+            this.CharacterSkills = new Dictionary<Int32, Skill>();
+            this.Upgrades = new Dictionary<Int32, CharacterUpgrade>();
+            this.CharacterId = bs.GetInt32();
+            this.Name = bs.GetString();
+            this.CharacterType = (CharacterTypes)bs.GetByte();
+            this.BaseCharacterStats = new Stat(bs);
+
+            Int32 gearCount = bs.GetInt32();
+            for (Int32 i = 0; i < gearCount; i++)
             {
-                // The collections are created before reading, so a failed read still leaves empty
-                // dictionaries rather than nulls.
-                this.BaseGear = new Dictionary<ItemTypes, UserItem>();
-                this.CharacterSkills = new Dictionary<Int32, Skill>();
-                this.Upgrades = new Dictionary<Int32, CharacterUpgrade>();
-                this.CharacterId = bs.GetInt32();
-                this.Name = bs.GetString();
-                this.CharacterType = (CharacterTypes)bs.GetByte();
-                this.BaseCharacterStats = new Stat(bs);
-
-                Int32 gearCount = bs.GetInt32();
-                for (Int32 i = 0; i < gearCount; i++)
-                {
-                    // A duplicate gear type in the stream throws from Add, and the catch below
-                    // ends the whole read.
-                    this.BaseGear.Add((ItemTypes)bs.GetByte(), new UserItem(bs));
-                }
-
-                Int32 skillCount = bs.GetInt32();
-                for (Int32 i = 0; i < skillCount; i++)
-                {
-                    this.CharacterSkills.Add(bs.GetInt32(), new Skill(bs));
-                }
-
-                this.Price = new Price(bs);
-
-                Int32 upgradeCount = bs.GetInt32();
-                for (Int32 i = 0; i < upgradeCount; i++)
-                {
-                    this.Upgrades.Add(bs.GetInt32(), new CharacterUpgrade(bs));
-                }
+                // A duplicate gear type in the stream throws from Add.
+                this.BaseGear.Add((ItemTypes)bs.GetByte(), new UserItem(bs));
             }
-            catch (Exception e)
+
+            Int32 skillCount = bs.GetInt32();
+            for (Int32 i = 0; i < skillCount; i++)
             {
-                Debug.Print(e.Message);
+                this.CharacterSkills.Add(bs.GetInt32(), new Skill(bs));
+            }
+
+            this.Price = new Price(bs);
+
+            Int32 upgradeCount = bs.GetInt32();
+            for (Int32 i = 0; i < upgradeCount; i++)
+            {
+                this.Upgrades.Add(bs.GetInt32(), new CharacterUpgrade(bs));
             }
         }
 

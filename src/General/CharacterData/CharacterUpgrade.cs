@@ -2,7 +2,6 @@ using LegendaryLibrary.Models.Documents.User;
 using LegendaryLibrary.Models.General.ItemData;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Text;
 
@@ -49,27 +48,19 @@ namespace LegendaryLibrary.Models.General.CharacterData
         }
 
         /// <summary>
-        /// Errors are printed and swallowed, as in Character, so a bad stream can leave Gear partly
-        /// filled and Price unset.
+        /// Read failures throw to the caller, as in Character.
         /// </summary>
         public void Deserialize(ByteStream bs)
         {
-            try
+            this.Level = bs.GetInt32();
+            this.Name = bs.GetString();
+            Int32 gearCount = bs.GetInt32();
+            this.Gear = new Dictionary<ItemTypes, UserItem>();
+            for (Int32 i = 0; i < gearCount; i++)
             {
-                this.Level = bs.GetInt32();
-                this.Name = bs.GetString();
-                Int32 gearCount = bs.GetInt32();
-                this.Gear = new Dictionary<ItemTypes, UserItem>();
-                for (Int32 i = 0; i < gearCount; i++)
-                {
-                    this.Gear.Add((ItemTypes)bs.GetByte(), new UserItem(bs));
-                }
-                this.Price = new Price(bs);
+                this.Gear.Add((ItemTypes)bs.GetByte(), new UserItem(bs));
             }
-            catch (Exception e)
-            {
-                Debug.Print(e.Message);
-            }
+            this.Price = new Price(bs);
         }
 
         #endregion " IStreamable "

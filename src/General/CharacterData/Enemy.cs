@@ -72,8 +72,7 @@ namespace LegendaryLibrary.Models.General.CharacterData
         }
 
         /// <summary>
-        /// Unlike Character, this has no try/catch, so a short or corrupt stream throws to the
-        /// caller.
+        /// This has no try/catch, so a short or corrupt stream throws to the caller.
         /// </summary>
         public new void Deserialize(ByteStream bs)
         {

@@ -82,23 +82,20 @@ namespace LegendaryLibrary.Models.General.ItemData {
     }
 
     /// <summary>
-    /// Any read failure is swallowed, leaving the fields read so far set and the rest at their
-    /// defaults. The stream position then sits wherever the failure happened.
+    /// Any read failure throws to the caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
-      try {
-        ItemId = bs.GetInt32();
-        Name = bs.GetString();
-        Description = bs.GetString();
-        CharacterType = (CharacterTypes)bs.GetByte();
-        DropRate = bs.GetFloat();
-        ItemType = (ItemTypes)bs.GetByte();
-        ArmorSetId = bs.GetInt32();
-        Level = bs.GetInt32();
-        Price = new Price(bs);
-        ItemStats = new Stat(bs);
-        ItemClass = (ItemClasses)bs.GetByte();
-      } catch { }
+      ItemId = bs.GetInt32();
+      Name = bs.GetString();
+      Description = bs.GetString();
+      CharacterType = (CharacterTypes)bs.GetByte();
+      DropRate = bs.GetFloat();
+      ItemType = (ItemTypes)bs.GetByte();
+      ArmorSetId = bs.GetInt32();
+      Level = bs.GetInt32();
+      Price = new Price(bs);
+      ItemStats = new Stat(bs);
+      ItemClass = (ItemClasses)bs.GetByte();
     }
 
     /// <summary>

@@ -78,27 +78,24 @@ namespace LegendaryLibrary.Models.General.MailboxData {
     }
 
     /// <summary>
-    /// Attachments is created before any read, so even a mail that fails partway has an empty list
-    /// rather than null.
+    /// Attachments is created before any read. A read failure throws to the caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
-      try {
-        Attachments = new List<MailAttachment>();
-        MailID = bs.GetString();
-        Subject = bs.GetString();
-        Body = bs.GetString();
-        Type = (MailType)bs.GetByte();
-        Sender = new MailUser(bs);
-        Recipient = new MailUser(bs);
-        ReadAt = bs.GetDateTime();
-        SentAt = bs.GetDateTime();
+      Attachments = new List<MailAttachment>();
+      MailID = bs.GetString();
+      Subject = bs.GetString();
+      Body = bs.GetString();
+      Type = (MailType)bs.GetByte();
+      Sender = new MailUser(bs);
+      Recipient = new MailUser(bs);
+      ReadAt = bs.GetDateTime();
+      SentAt = bs.GetDateTime();
 
-        // A mail with no attachments is written and read as a count of 0.
-        int attachmentCount = bs.GetInt32();
-        for (int i = 0; i < attachmentCount; i++) {
-          Attachments.Add(new MailAttachment(bs));
-        }
-      } catch { }
+      // A mail with no attachments is written and read as a count of 0.
+      int attachmentCount = bs.GetInt32();
+      for (int i = 0; i < attachmentCount; i++) {
+        Attachments.Add(new MailAttachment(bs));
+      }
     }
   }
 }

@@ -52,16 +52,14 @@ namespace LegendaryLibrary.Models.General.MailboxData {
     }
 
     /// <summary>
-    /// Read failures are swallowed; fields after the failing read keep their defaults.
+    /// Read failures throw to the caller.
     /// </summary>
     public void Deserialize(ByteStream bs) {
-      try {
-        Key = bs.GetString();
-        Type = (MailAttachmentType)bs.GetByte();
-        Content = new MailAttachmentContent(bs);
-        IsClaimed = bs.GetBoolean();
-        ClaimedAt = bs.GetDateTime();
-      } catch { }
+      Key = bs.GetString();
+      Type = (MailAttachmentType)bs.GetByte();
+      Content = new MailAttachmentContent(bs);
+      IsClaimed = bs.GetBoolean();
+      ClaimedAt = bs.GetDateTime();
     }
   }
 }

@@ -41,8 +41,7 @@ namespace LegendaryLibrary.Models.General.MailboxData {
     }
 
     /// <summary>
-    /// There is no catch here, so a short stream throws up to the caller. In MailAttachment that is
-    /// the enclosing try.
+    /// There is no catch here, so a short stream throws up to the caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
       Type = (MailAttachmentType)bs.GetByte();

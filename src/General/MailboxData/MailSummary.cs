@@ -66,24 +66,22 @@ namespace LegendaryLibrary.Models.General.MailboxData {
     }
 
     /// <summary>
-    /// The list is created first, so it is never null after deserializing, even when a read fails.
+    /// The list is created first. A read failure throws to the caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
-      try {
-        BoundAttachmentTypes = new List<MailAttachmentType>();
+      BoundAttachmentTypes = new List<MailAttachmentType>();
 
-        MailID = bs.GetString();
-        Subject = bs.GetString();
-        Type = (MailType)bs.GetByte();
-        Sender = new MailUser(bs);
-        ReadAt = bs.GetDateTime();
-        SentAt = bs.GetDateTime();
+      MailID = bs.GetString();
+      Subject = bs.GetString();
+      Type = (MailType)bs.GetByte();
+      Sender = new MailUser(bs);
+      ReadAt = bs.GetDateTime();
+      SentAt = bs.GetDateTime();
 
-        int aTypeCount = bs.GetInt32();
-        for (int i = 0; i < aTypeCount; i++) {
-          BoundAttachmentTypes.Add((MailAttachmentType)bs.GetByte());
-        }
-      } catch { }
+      int aTypeCount = bs.GetInt32();
+      for (int i = 0; i < aTypeCount; i++) {
+        BoundAttachmentTypes.Add((MailAttachmentType)bs.GetByte());
+      }
     }
   }
 }

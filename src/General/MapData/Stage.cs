@@ -121,70 +121,67 @@ namespace LegendaryLibrary.Models.General.MapData {
     }
 
     /// <summary>
-    /// Every collection is assigned only after its own count is read. If a read fails, the later
-    /// collections stay null, and the swallowed exception leaves Serialize open to a null
-    /// reference.
+    /// Every collection is assigned only after its own count is read. A read failure throws to the
+    /// caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
-      try {
-        MapId = bs.GetInt32();
-        Name = bs.GetString();
-        Description = bs.GetString();
-        MapType = (MapTypes)bs.GetByte();
+      MapId = bs.GetInt32();
+      Name = bs.GetString();
+      Description = bs.GetString();
+      MapType = (MapTypes)bs.GetByte();
 
-        int waveCount = bs.GetInt32();
-        Waves = new List<Wave>();
-        for (int i = 0; i < waveCount; i++) {
-          // Wave has no stream constructor, so each one is built empty and then filled in.
-          Wave w = new Wave();
-          w.Deserialize(bs);
-          Waves.Add(w);
-        }
+      int waveCount = bs.GetInt32();
+      Waves = new List<Wave>();
+      for (int i = 0; i < waveCount; i++) {
+        // Wave has no stream constructor, so each one is built empty and then filled in.
+        Wave w = new Wave();
+        w.Deserialize(bs);
+        Waves.Add(w);
+      }
         
-        int dropListCount = bs.GetInt32();
-        DropList = new Dictionary<MapModes, int>();
-        for (int i = 0; i < dropListCount; i++) {
-          // Arguments are evaluated left to right, so the mode byte is read before its value. A
-          // repeated mode throws, which the catch swallows, ending the read early.
-          DropList.Add((MapModes)bs.GetByte(), bs.GetInt32());
-        }
+      int dropListCount = bs.GetInt32();
+      DropList = new Dictionary<MapModes, int>();
+      for (int i = 0; i < dropListCount; i++) {
+        // Arguments are evaluated left to right, so the mode byte is read before its value. A
+        // repeated mode throws.
+        DropList.Add((MapModes)bs.GetByte(), bs.GetInt32());
+      }
 
-        int baseExpRCount = bs.GetInt32();
-        BaseExperienceRewards = new Dictionary<MapModes, int>();
-        for (int i = 0; i < baseExpRCount; i++) {
-          BaseExperienceRewards.Add((MapModes)bs.GetByte(), bs.GetInt32());
-        }
+      int baseExpRCount = bs.GetInt32();
+      BaseExperienceRewards = new Dictionary<MapModes, int>();
+      for (int i = 0; i < baseExpRCount; i++) {
+        BaseExperienceRewards.Add((MapModes)bs.GetByte(), bs.GetInt32());
+      }
 
-        StarPoints = new Dictionary<MapModes, int[]>();
-        int spCount = bs.GetInt32();
-        for (int i = 0; i < spCount; i++) {
-          MapModes mode = (MapModes)bs.GetByte();
-          int spCount2 = bs.GetInt32();
-          var pts = new List<int>();
-          for (int j = 0; j < spCount2; j++) {
-            pts.Add(bs.GetInt32());
-          }
-          StarPoints.Add(mode, pts.ToArray());
+      StarPoints = new Dictionary<MapModes, int[]>();
+      int spCount = bs.GetInt32();
+      for (int i = 0; i < spCount; i++) {
+        MapModes mode = (MapModes)bs.GetByte();
+        int spCount2 = bs.GetInt32();
+        var pts = new List<int>();
+        for (int j = 0; j < spCount2; j++) {
+          pts.Add(bs.GetInt32());
         }
+        StarPoints.Add(mode, pts.ToArray());
+      }
         
-        int dropTypeCount = bs.GetInt32();
-        DroppableItemTypes = new List<ItemTypes>();
-        for (int i = 0; i < dropTypeCount; i++) {
-          DroppableItemTypes.Add((ItemTypes)bs.GetByte());
-        }
+      int dropTypeCount = bs.GetInt32();
+      DroppableItemTypes = new List<ItemTypes>();
+      for (int i = 0; i < dropTypeCount; i++) {
+        DroppableItemTypes.Add((ItemTypes)bs.GetByte());
+      }
 
-        int clearTimeCount = bs.GetInt32();
-        EstimatedStageDuration = new Dictionary<MapModes, int>();
-        for (int i = 0; i < clearTimeCount; i++) {
-          EstimatedStageDuration.Add((MapModes)bs.GetByte(), bs.GetInt32());
-        }
+      int clearTimeCount = bs.GetInt32();
+      EstimatedStageDuration = new Dictionary<MapModes, int>();
+      for (int i = 0; i < clearTimeCount; i++) {
+        EstimatedStageDuration.Add((MapModes)bs.GetByte(), bs.GetInt32());
+      }
 
-        int hardnessfactorcount = bs.GetInt32();
-        EnemyHardnessFactor = new Dictionary<MapModes, float>();
-        for (int i = 0; i < hardnessfactorcount; i++) {
-          EnemyHardnessFactor.Add((MapModes)bs.GetByte(), bs.GetFloat());
-        }
-      } catch { }
+      int hardnessfactorcount = bs.GetInt32();
+      EnemyHardnessFactor = new Dictionary<MapModes, float>();
+      for (int i = 0; i < hardnessfactorcount; i++) {
+        EnemyHardnessFactor.Add((MapModes)bs.GetByte(), bs.GetFloat());
+      }
     }
 
     /// <summary>

@@ -39,21 +39,18 @@ namespace LegendaryLibrary.Models.General.MapData {
     }
 
     /// <summary>
-    /// Enemies is left null if reading the count fails, because the list is created only after that
-    /// read.
+    /// A read failure throws to the caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
-      try {
-        WaveId = bs.GetInt32();
-        int enemyCount = bs.GetInt32();
-        Enemies = new List<WaveEnemy>();
-        for (int i = 0; i < enemyCount; i++) {
-          WaveEnemy e = new WaveEnemy();
-          e.Deserialize(bs);
-          Enemies.Add(e);
-        }
-        WaveLength = bs.GetFloat();
-      } catch { }
+      WaveId = bs.GetInt32();
+      int enemyCount = bs.GetInt32();
+      Enemies = new List<WaveEnemy>();
+      for (int i = 0; i < enemyCount; i++) {
+        WaveEnemy e = new WaveEnemy();
+        e.Deserialize(bs);
+        Enemies.Add(e);
+      }
+      WaveLength = bs.GetFloat();
     }
   }
 }

@@ -33,14 +33,12 @@ namespace LegendaryLibrary.Models.General.MapData {
     }
 
     /// <summary>
-    /// A failure mid-read leaves the remaining fields at 0 with no error raised.
+    /// A failure mid-read throws to the caller.
     /// </summary>
     public void Deserialize (ByteStream bs) {
-      try {
-        EnemyId = bs.GetInt32();
-        Amount = bs.GetInt32();
-        CreateAfter = bs.GetInt32();
-      } catch { }
+      EnemyId = bs.GetInt32();
+      Amount = bs.GetInt32();
+      CreateAfter = bs.GetInt32();
     }
   }
 }

@@ -42,14 +42,12 @@ namespace LegendaryLibrary.Models.General.OfflineChanges {
     }
 
     /// <summary>
-    /// Read failures are swallowed, leaving progress and points at 0.
+    /// Read failures throw to the caller.
     /// </summary>
     public override void Deserialize(ByteStream bs) {
-      try {
-        AchievementId = bs.GetString();
-        AchievementProgress = bs.GetInt32();
-        AchievementPoint = bs.GetInt32();
-      } catch { }
+      AchievementId = bs.GetString();
+      AchievementProgress = bs.GetInt32();
+      AchievementPoint = bs.GetInt32();
     }
   }
 }

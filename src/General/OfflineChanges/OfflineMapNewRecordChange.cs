@@ -39,11 +39,9 @@ namespace LegendaryLibrary.Models.General.OfflineChanges {
       return bs.ToArray();
     }
     public override void Deserialize(ByteStream bs) {
-      try {
-        MapId = bs.GetInt32();
-        MapMode = (MapModes)bs.GetByte();
-        Score = bs.GetInt32();
-      } catch { }
+      MapId = bs.GetInt32();
+      MapMode = (MapModes)bs.GetByte();
+      Score = bs.GetInt32();
     }
   }
 }

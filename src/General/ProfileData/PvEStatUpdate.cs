@@ -79,44 +79,37 @@ namespace LegendaryLibrary.Models.General.ProfileData
         }
 
         /// <summary>
-        /// Any read failure, such as a truncated stream or a duplicate key, is swallowed. The
-        /// object then keeps whatever was read before the failure, and the stream position is left
-        /// mid-record.
+        /// Any read failure, such as a truncated stream or a duplicate key, throws to the caller.
         /// </summary>
         public sealed override void Deserialize(ByteStream bs)
         {
-            try
+            ChosenHeroes = new List<CharacterTypes>();
+            SkillUsageCount = new Dictionary<int, int>();
+            EnemyKillCount = new Dictionary<AIRaces, Dictionary<AIClasses, int>>();
+            int CharacterCount = bs.GetInt32();
+            for (int CharacterIndex = 0; CharacterIndex < CharacterCount; CharacterIndex++)
             {
-                ChosenHeroes = new List<CharacterTypes>();
-                SkillUsageCount = new Dictionary<int, int>();
-                EnemyKillCount = new Dictionary<AIRaces, Dictionary<AIClasses, int>>();
-                int CharacterCount = bs.GetInt32();
-                for (int CharacterIndex = 0; CharacterIndex < CharacterCount; CharacterIndex++)
+                ChosenHeroes.Add((CharacterTypes)bs.GetByte());
+            }
+            int SkillCount = bs.GetInt32();
+            for (int SkillIndex = 0; SkillIndex < SkillCount; SkillIndex++)
+            {
+                SkillUsageCount.Add(bs.GetInt32(), bs.GetInt32());
+            }
+            MaxDamage = bs.GetInt32();
+            MaxHeal = bs.GetInt32();
+            int RaceCount = bs.GetInt32();
+            for (int RaceIndex = 0; RaceIndex < RaceCount; RaceIndex++)
+            {
+                AIRaces Race = (AIRaces)bs.GetByte();
+                // A race that appears twice throws here.
+                EnemyKillCount.Add(Race, new Dictionary<AIClasses, int>());
+                int ClassCount = bs.GetInt32();
+                for (int ClassIndex = 0; ClassIndex < ClassCount; ClassIndex++)
                 {
-                    ChosenHeroes.Add((CharacterTypes)bs.GetByte());
-                }
-                int SkillCount = bs.GetInt32();
-                for (int SkillIndex = 0; SkillIndex < SkillCount; SkillIndex++)
-                {
-                    SkillUsageCount.Add(bs.GetInt32(), bs.GetInt32());
-                }
-                MaxDamage = bs.GetInt32();
-                MaxHeal = bs.GetInt32();
-                int RaceCount = bs.GetInt32();
-                for (int RaceIndex = 0; RaceIndex < RaceCount; RaceIndex++)
-                {
-                    AIRaces Race = (AIRaces)bs.GetByte();
-                    // A race that appears twice throws here and ends the read early through the
-                    // empty catch.
-                    EnemyKillCount.Add(Race, new Dictionary<AIClasses, int>());
-                    int ClassCount = bs.GetInt32();
-                    for (int ClassIndex = 0; ClassIndex < ClassCount; ClassIndex++)
-                    {
-                        EnemyKillCount[Race].Add((AIClasses)bs.GetByte(), bs.GetInt32());
-                    }
+                    EnemyKillCount[Race].Add((AIClasses)bs.GetByte(), bs.GetInt32());
                 }
             }
-            catch { }
         }
     }
 }

@@ -63,35 +63,30 @@ namespace LegendaryLibrary.Models.General.ProfileData
         }
 
         /// <summary>
-        /// Collections are reset before the try block, so after a failure they hold only the
-        /// entries read so far.
+        /// Collections are reset before reading, so a second read does not merge with the first.
         /// </summary>
         public sealed override void Deserialize(ByteStream bs)
         {
             ChosenHeroes = new List<CharacterTypes>();
             SkillUsageCount = new Dictionary<int, int>();
             EnemyKillCount = new Dictionary<CharacterTypes, int>();
-            try
+            int CharacterCount = bs.GetInt32();
+            for (int CharacterIndex = 0; CharacterIndex < CharacterCount; CharacterIndex++)
             {
-                int CharacterCount = bs.GetInt32();
-                for (int CharacterIndex = 0; CharacterIndex < CharacterCount; CharacterIndex++)
-                {
-                    ChosenHeroes.Add((CharacterTypes)bs.GetByte());
-                }
-                int SkillCount = bs.GetInt32();
-                for (int SkillIndex = 0; SkillIndex < SkillCount; SkillIndex++)
-                {
-                    SkillUsageCount.Add(bs.GetInt32(), bs.GetInt32());
-                }
-                MaxDamage = bs.GetInt32();
-                MaxHeal = bs.GetInt32();
-                int ClassCount = bs.GetInt32();
-                for (int ClassIndex = 0; ClassIndex < ClassCount; ClassIndex++)
-                {
-                    EnemyKillCount.Add((CharacterTypes)bs.GetByte(), bs.GetInt32());
-                }
+                ChosenHeroes.Add((CharacterTypes)bs.GetByte());
             }
-            catch { }
+            int SkillCount = bs.GetInt32();
+            for (int SkillIndex = 0; SkillIndex < SkillCount; SkillIndex++)
+            {
+                SkillUsageCount.Add(bs.GetInt32(), bs.GetInt32());
+            }
+            MaxDamage = bs.GetInt32();
+            MaxHeal = bs.GetInt32();
+            int ClassCount = bs.GetInt32();
+            for (int ClassIndex = 0; ClassIndex < ClassCount; ClassIndex++)
+            {
+                EnemyKillCount.Add((CharacterTypes)bs.GetByte(), bs.GetInt32());
+            }
         }
     }
 }

@@ -43,9 +43,12 @@ namespace LegendaryLibrary.Models.General.RewardData
             bs.AddDateTime(ClaimedAt);
             bs.AddBoolean(IsClaimed);
             bs.AddByte((byte)SourceType);
-            // Content is written without a null check, so a reward read with an unknown source
-            // type (which leaves Content null) throws if it is serialized again.
-            bs.AddBytes(Content.Serialize());
+            // Only the source types that Deserialize reads content for write it; the others carry none.
+            if (SourceType == RewardSourceType.Offerwall || SourceType == RewardSourceType.Video || SourceType == RewardSourceType.RetentionGift
+                || SourceType == RewardSourceType.GuildSupportGift || SourceType == RewardSourceType.FbPrivateGift)
+            {
+                bs.AddBytes(Content.Serialize());
+            }
             return bs.ToArray();
         }
 

@@ -53,21 +53,16 @@ namespace LegendaryLibrary.Models.General.SkillData
 
         public void Deserialize(ByteStream bs)
         {
-            // A short or corrupt stream stops reading silently; fields not yet read keep their
-            // defaults and the stream position is left mid-record.
-            try
-            {
-                SkillId = bs.GetInt32();
-                Name = bs.GetString();
-                Description = bs.GetString();
-                SkillType = (SkillTypes)bs.GetByte();
-                CooldownTime = bs.GetFloat();
-                IsPassive = bs.GetBoolean();
-                IsAvailable = bs.GetBoolean();
-                RemainingCooldown = bs.GetFloat();
-                LevelRequirement = bs.GetInt32();
-            }
-            catch { }
+            // A short or corrupt stream throws to the caller.
+            SkillId = bs.GetInt32();
+            Name = bs.GetString();
+            Description = bs.GetString();
+            SkillType = (SkillTypes)bs.GetByte();
+            CooldownTime = bs.GetFloat();
+            IsPassive = bs.GetBoolean();
+            IsAvailable = bs.GetBoolean();
+            RemainingCooldown = bs.GetFloat();
+            LevelRequirement = bs.GetInt32();
         }
 
     }

@@ -31,17 +31,12 @@ namespace LegendaryLibrary.Models.General.SkillData
 
         public void Deserialize(ByteStream bs)
         {
-            // Read failures are swallowed, so a truncated record leaves the remaining fields at
-            // zero.
-            try
-            {
-                EffectModifier1 = bs.GetFloat();
-                EffectModifier2 = bs.GetFloat();
-                Duration = bs.GetInt64();
-                Period = bs.GetInt64();
-                RepeatCount = bs.GetInt32();
-            }
-            catch { }
+            // A truncated record throws to the caller.
+            EffectModifier1 = bs.GetFloat();
+            EffectModifier2 = bs.GetFloat();
+            Duration = bs.GetInt64();
+            Period = bs.GetInt64();
+            RepeatCount = bs.GetInt32();
         }
     }
 }

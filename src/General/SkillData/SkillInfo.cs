@@ -57,31 +57,25 @@ namespace LegendaryLibrary.Models.General.SkillData
 
         public void Deserialize(ByteStream bs)
         {
-            try
-            {
-                SkillID = bs.GetInt32();
-                SkillName = bs.GetString();
-                SkillDescription = bs.GetString();
+            SkillID = bs.GetInt32();
+            SkillName = bs.GetString();
+            SkillDescription = bs.GetString();
 
-                EffectModifier1Active = bs.GetBoolean();
-                EffectModifier2Active = bs.GetBoolean();
-                DurationActive = bs.GetBoolean();
-                PeriodActive = bs.GetBoolean();
-                RepeatCountActive = bs.GetBoolean();
-                TimeToWaitBeforeExecution = bs.GetInt64();
+            EffectModifier1Active = bs.GetBoolean();
+            EffectModifier2Active = bs.GetBoolean();
+            DurationActive = bs.GetBoolean();
+            PeriodActive = bs.GetBoolean();
+            RepeatCountActive = bs.GetBoolean();
+            TimeToWaitBeforeExecution = bs.GetInt64();
 
-                // A fresh dictionary is built on every read, replacing any earlier tier data.
-                SkillEffectsPerLevel = new Dictionary<SkillTier, SkillEffectInfo>();
+            // A fresh dictionary is built on every read, replacing any earlier tier data.
+            SkillEffectsPerLevel = new Dictionary<SkillTier, SkillEffectInfo>();
 
-                SkillEffectsPerLevel.Add(SkillTier.Tier1, new SkillEffectInfo(bs));
-                SkillEffectsPerLevel.Add(SkillTier.Tier2, new SkillEffectInfo(bs));
-                SkillEffectsPerLevel.Add(SkillTier.Tier3, new SkillEffectInfo(bs));
+            SkillEffectsPerLevel.Add(SkillTier.Tier1, new SkillEffectInfo(bs));
+            SkillEffectsPerLevel.Add(SkillTier.Tier2, new SkillEffectInfo(bs));
+            SkillEffectsPerLevel.Add(SkillTier.Tier3, new SkillEffectInfo(bs));
 
-                // If any earlier read throws, this delay stays at its previous value because of
-                // the empty catch.
-                PreExecutionServerDelay = bs.GetInt64();
-            }
-            catch { }
+            PreExecutionServerDelay = bs.GetInt64();
         }
 
         #region Additional Methods

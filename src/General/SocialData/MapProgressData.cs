@@ -45,24 +45,19 @@ namespace LegendaryLibrary.Models.General.SocialData
 
         public void Deserialize(ByteStream bs)
         {
-            try
+            Int32 continentCount = bs.GetInt32();
+            for (int j = 0; j < continentCount; j++)
             {
-                Int32 continentCount = bs.GetInt32();
-                for (int j = 0; j < continentCount; j++)
+                Int32 mapCount = bs.GetInt32();
+                Int32 continentID = bs.GetInt32();
+                var playerMapProgressList = new List<PlayerMapProgress>();
+                for (int i = 0; i < mapCount; i++)
                 {
-                    Int32 mapCount = bs.GetInt32();
-                    Int32 continentID = bs.GetInt32();
-                    var playerMapProgressList = new List<PlayerMapProgress>();
-                    for (int i = 0; i < mapCount; i++)
-                    {
-                        playerMapProgressList.Add(new PlayerMapProgress(bs));
-                    }
-                    // A duplicate continent ID throws and the empty catch drops the rest of the
-                    // data.
-                    PlayerMapProgresses.Add(continentID, playerMapProgressList);
+                    playerMapProgressList.Add(new PlayerMapProgress(bs));
                 }
+                // A duplicate continent ID throws.
+                PlayerMapProgresses.Add(continentID, playerMapProgressList);
             }
-            catch { }
         }
     }
 }

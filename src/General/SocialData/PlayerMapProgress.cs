@@ -63,32 +63,27 @@ namespace LegendaryLibrary.Models.General.SocialData
 
         public void Deserialize(ByteStream bs)
         {
-            try
+            Int32 count = bs.GetInt32();
+            for (int i = 0; i < count; i++)
             {
-                Int32 count = bs.GetInt32();
-                for (int i = 0; i < count; i++)
+                Int32 stageID = bs.GetInt32();
+                // A duplicate stage ID throws here.
+                StageScores.Add(stageID, new Dictionary<MapModes, int>());
+                Int32 modesCount = bs.GetInt32();
+                for (int j = 0; j < modesCount; j++)
                 {
-                    Int32 stageID = bs.GetInt32();
-                    // A duplicate stage ID throws here; the empty catch then leaves later fields
-                    // such as MapID unread.
-                    StageScores.Add(stageID, new Dictionary<MapModes, int>());
-                    Int32 modesCount = bs.GetInt32();
-                    for (int j = 0; j < modesCount; j++)
-                    {
-                        // Arguments are evaluated left to right, so the mode byte is read before
-                        // its Int32 score, matching Serialize.
-                        StageScores[stageID].Add((MapModes)bs.GetByte(), bs.GetInt32());
-                    }
+                    // Arguments are evaluated left to right, so the mode byte is read before
+                    // its Int32 score, matching Serialize.
+                    StageScores[stageID].Add((MapModes)bs.GetByte(), bs.GetInt32());
                 }
-
-                MapID = bs.GetInt32();
-                PlatformUserID = bs.GetString();
-                UserName = bs.GetString();
-                MaxAchievedDifficulty = (MapModes)bs.GetByte();
-                FacebookName = bs.GetString();
-                UserID = bs.GetString();
             }
-            catch { }
+
+            MapID = bs.GetInt32();
+            PlatformUserID = bs.GetString();
+            UserName = bs.GetString();
+            MaxAchievedDifficulty = (MapModes)bs.GetByte();
+            FacebookName = bs.GetString();
+            UserID = bs.GetString();
         }
     }
 }
