@@ -144,7 +144,7 @@ namespace LegendaryLibrary.Tests
 
             var constants = new GameServerConstants(new ByteStream(new byte[512]));
             byte[] constantBytes = constants.Serialize();
-            Assert.Throws<IndexOutOfRangeException>(() => new GameServerConstants(new ByteStream(constantBytes.Take(constantBytes.Length - 1).ToArray())));
+            Assert.Throws<IndexOutOfRangeException>(() => new GameServerConstants(Wire.AllButLast(constantBytes)));
         }
     }
 }
