@@ -177,7 +177,6 @@ namespace LegendaryLibrary
 
         byte[] newBuffer = new byte[_bufferSize];
         Array.Copy(_buffer, 0, newBuffer, 0, _buffer.Length);
-        _buffer = null;
         _buffer = newBuffer;
       }
       // Writes at the cursor, not at the end, so after JumpBytes backwards this overwrites earlier

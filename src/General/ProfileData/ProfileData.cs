@@ -214,7 +214,6 @@ namespace LegendaryLibrary.Models.General.ProfileData
             EternalFightDurations = new Dictionary<MapModes, int>();
             ExtendedProfileData = new Dictionary<string, string>();
             EternalFightScores = new Dictionary<MapModes, int>();
-            ExtendedProfileData = new Dictionary<string, string>();
             MaxAchievedEternalFightWaves = new Dictionary<MapModes, int>();
             HeroSummaries = new Dictionary<int, HeroSummary>();
             StageScores = new Dictionary<int, Dictionary<MapModes, int>>();
