@@ -97,7 +97,7 @@ namespace LegendaryLibrary.Models.General.CharacterData
         /// These are hidden statics too. The pair.Value type is Enemy, so the enemy layout is
         /// written.
         /// </summary>
-        public new static Byte[] SerializeDictionary(Dictionary<Int32, Enemy> dictionary)
+        public static Byte[] SerializeDictionary(Dictionary<Int32, Enemy> dictionary)
         {
             ByteStream bs = new ByteStream();
             bs.AddInt32(dictionary.Count);
