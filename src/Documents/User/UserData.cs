@@ -273,9 +273,9 @@ namespace LegendaryLibrary.Models.Documents.User
                 LastLoggedOn = bs.GetDateTime();
                 ConsecutiveLogins = bs.GetInt32();
                 // Count of UserStore entries; each entry is one Int32.
-                var x = bs.GetInt32();
+                var userStoreCount = bs.GetInt32();
 
-                for (var i = 0; i < x; i++)
+                for (var i = 0; i < userStoreCount; i++)
                     UserStore.Add(bs.GetInt32());
 
                 MaxAchievedCharacterLevel = bs.GetInt32();
@@ -305,8 +305,8 @@ namespace LegendaryLibrary.Models.Documents.User
                 }
 
                 CurrentTutorialStep = bs.GetByte();
-                var apc = bs.GetInt32();
-                for (var i = 0; i < apc; i++)
+                var achievementProgressCount = bs.GetInt32();
+                for (var i = 0; i < achievementProgressCount; i++)
                     AchievementProgress.Add(bs.GetString(), bs.GetInt32());
                 Energy = bs.GetInt32();
                 LastEnergyCalculationTime = bs.GetDateTime();

@@ -157,9 +157,9 @@ namespace LegendaryLibrary.Models.General.MapData {
       int spCount = bs.GetInt32();
       for (int i = 0; i < spCount; i++) {
         MapModes mode = (MapModes)bs.GetByte();
-        int spCount2 = bs.GetInt32();
+        int pointCount = bs.GetInt32();
         var pts = new List<int>();
-        for (int j = 0; j < spCount2; j++) {
+        for (int j = 0; j < pointCount; j++) {
           pts.Add(bs.GetInt32());
         }
         StarPoints.Add(mode, pts.ToArray());
