@@ -155,9 +155,9 @@ namespace LegendaryLibrary.Models.General.GameData
             {
                 PremiumProductType premiumProductType = (PremiumProductType)bs.GetByte();
                 PremiumProduct premiumProduct;
-                // Type values of 100 and above mark exclusive products. Those are read with the
+                // Types from Campaign1 (100) up mark exclusive products. Those are read with the
                 // extended layout, and the writer below must apply the same rule.
-                if ((Byte)premiumProductType >= 100)
+                if (premiumProductType >= PremiumProductType.Campaign1)
                 {
                     premiumProduct = new ExclusivePremiumProduct(bs);
                 }
@@ -179,9 +179,9 @@ namespace LegendaryLibrary.Models.General.GameData
             {
                 bs.AddByte((Byte)pair.Key);
                 // The cast is needed because Serialize is hidden, not virtual. Without it the
-                // exclusive fields would not be written. If an entry with a type of 100 or above
+                // exclusive fields would not be written. If an entry with a type from Campaign1 up
                 // is not an ExclusivePremiumProduct, the cast throws.
-                if ((Byte)pair.Key >= 100)
+                if (pair.Key >= PremiumProductType.Campaign1)
                 {
                     bs.AddBytes(((ExclusivePremiumProduct)pair.Value).Serialize());
                 }
